@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Globalization;
+
+namespace machetaSTD.elemente
+{
+    public class zzz_CalendarCellDataTranzactie : DataGridViewTextBoxCell
+    {
+        /// <summary>
+        /// The default value is a formatted string, so it is parsed back to a DateTime. The cell
+        /// then starts with the current date and time instead of null.
+        /// </summary>
+        public zzz_CalendarCellDataTranzactie()
+        {
+            this.Style.Format = "dd/MM/yyyy HH:mm";
+
+            DateTime dataInitiala;
+            // This parse uses the invariant culture. The editing-control parse passes null, which
+            // means the current culture.
+            if ((this.Value == null) && (DateTime.TryParseExact(this.DefaultNewRowValue.ToString(), "dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture, DateTimeStyles.None, out dataInitiala)))
+            {
+                this.Value = dataInitiala;
+            }
+        }
+
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+        {
+            DateTime dataInitiala;
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            CalendarEditingControl2 ctl = this.DataGridView.EditingControl as CalendarEditingControl2;
+            ctl.Format = DateTimePickerFormat.Custom;
+            ctl.CustomFormat = "dd/MM/yyyy HH:mm";
+
+            // A null value falls back to the default. Casting that default straight to DateTime
+            // would throw, because DefaultNewRowValue returns a string.
+            if (this.Value == null)
+            {
+                ctl.Value = (DateTime)this.DefaultNewRowValue;
+            }
+            else
+            if (DateTime.TryParseExact(this.Value.ToString(), "dd/MM/yyyy HH:mm", null, DateTimeStyles.None, out dataInitiala))
+            {
+                ctl.Value = dataInitiala;
+            }
+            else
+            {
+                // Anything that is neither null nor parseable text must already be a DateTime, or
+                // the cast throws.
+                ctl.Value = (DateTime)this.Value;
+            }
+        }
+
+        public override Type EditType
+        {
+            get
+            {
+                return typeof(CalendarEditingControl2);
+            }
+        }
+
+        public override Type ValueType
+        {
+            get
+            {
+                return typeof(DateTime);
+            }
+        }
+
+        public override object DefaultNewRowValue
+        {
+            get
+            {
+                // Evaluated on every read, so each new row gets the time at the moment it is
+                // created.
+                return DateTime.Now.ToString("dd/MM/yyyy HH:mm");
+            }
+        }
+    }
+
+
+    public class CalendarCell : DataGridViewTextBoxCell
+    {
+        public CalendarCell()
+        {
+            this.Style.Format = "dd/MM/yyyy";
+
+            DateTime dataInitiala;
+            // Same as the date-time cell, but the date only. Values keep a midnight time part.
+            if ((this.Value == null) && (DateTime.TryParseExact(this.DefaultNewRowValue.ToString(),"dd/MM/yyyy", null, DateTimeStyles.None, out dataInitiala)))
+            {
+                this.Value = dataInitiala;
+            }
+        }
+
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+        {
+            DateTime tmpVal;
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            CalendarEditingControl ctl = this.DataGridView.EditingControl as CalendarEditingControl;
+            ctl.Format = DateTimePickerFormat.Custom;
+            ctl.CustomFormat = "dd/MM/yyyy";
+            if (this.Value == null)
+            {
+                // DefaultNewRowValue returns a string, so this cast throws if it is reached.
+                ctl.Value = (System.DateTime)this.DefaultNewRowValue;
+            }
+            else if (DateTime.TryParseExact(this.Value.ToString(),"dd/MM/yyyy",null, DateTimeStyles.None, out tmpVal))
+            {
+                ctl.Value = tmpVal;
+            }
+            else
+            {
+                ctl.Value = (System.DateTime)this.Value;
+            }
+        }
+
+        public override System.Type EditType
+        {
+            get
+            {
+
+                return typeof(CalendarEditingControl);
+
+            }
+        }
+
+        public override System.Type ValueType
+        {
+            get
+            {
+
+                return typeof(System.DateTime);
+
+            }
+
+        }
+
+        public override object DefaultNewRowValue
+        {
+            get
+            {
+                return DateTime.Now.ToString("dd/MM/yyyy");  
+            }
+        }
+    }
+
+    class combo : DataGridViewComboBoxCell
+    {
+        public combo(List<String> OPTIUNI)
+        {
+            // Keeps items in the order given so that the first one stays the default.
+            this.AutoComplete = true;
+            this.Sorted = false;
+
+            this.Style.BackColor = Color.White;
+            foreach (var optiune in OPTIUNI)
+            {
+                this.Items.Add(optiune);
+            }
+            // The option list must not be empty, or indexing the first item throws.
+            this.Value = this.Items[0];
+        }
+
+        public void SelectedItem()
+        {
+        }
+        
+    }
+}
