@@ -47,7 +47,7 @@ namespace machetaSTD
             try
             {
                 // Creates an HttpWebRequest for the specified URL. 
-                HttpWebRequest webRequest_1 = (HttpWebRequest)WebRequest.Create("https://192.168.2.42");
+                HttpWebRequest webRequest_1 = (HttpWebRequest)WebRequest.Create(globalVar.httpsServerAddress);
 
                 // Every console prompt in this method blocks on Console.Read until input arrives.
                 // Without an attached console, those waits behave differently.

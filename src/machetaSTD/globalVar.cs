@@ -1,4 +1,6 @@
 using System;
+using System.Configuration;
+using System.Globalization;
 
 namespace machetaSTD
 {
@@ -13,6 +15,7 @@ namespace machetaSTD
         public static string elDeliveryZone;
         public static string ngDeliveryZone;
         public static string csvFilesPath;
+        public static string httpsServerAddress;
         public static bool bFlRomLang;
 
         public globalVar()
@@ -24,6 +27,9 @@ namespace machetaSTD
             elDeliveryZone = "10YRO-TEL------P";
             ngDeliveryZone = "60Y000000000001I";
             csvFilesPath = "csvFiles";
+            // The HTTPS server is set in machetaSTD.exe.config (App.config).
+            httpsServerAddress = ConfigurationManager.AppSettings["httpsServerAddress"];
+            bFlRomLang = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "ro";
         }
     }
 }

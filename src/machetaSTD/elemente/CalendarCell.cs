@@ -29,7 +29,7 @@ namespace machetaSTD.elemente
         {
             DateTime dataInitiala;
             base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
-            CalendarEditingControl2 ctl = this.DataGridView.EditingControl as CalendarEditingControl2;
+            CalendarEditingControl2 ctl = CalendarEditingControl.editorCelula(this.DataGridView, EditType) as CalendarEditingControl2;
             ctl.Format = DateTimePickerFormat.Custom;
             ctl.CustomFormat = "dd/MM/yyyy HH:mm";
 
@@ -98,7 +98,7 @@ namespace machetaSTD.elemente
         {
             DateTime tmpVal;
             base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
-            CalendarEditingControl ctl = this.DataGridView.EditingControl as CalendarEditingControl;
+            CalendarEditingControl ctl = CalendarEditingControl.editorCelula(this.DataGridView, EditType) as CalendarEditingControl;
             ctl.Format = DateTimePickerFormat.Custom;
             ctl.CustomFormat = "dd/MM/yyyy";
             if (this.Value == null)
