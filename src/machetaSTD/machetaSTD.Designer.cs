@@ -60,7 +60,7 @@ namespace machetaSTD
             this.dataGridViewSTD.TabIndex = 0;
             this.dataGridViewSTD.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewSTD_CellValueChanged);
             this.dataGridViewSTD.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(this.dataGridViewSTD_RowsAdded);
-            this.dataGridViewSTD.UserAddedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.dataGridViewSTD_UserAddedRow);
+            this.dataGridViewSTD.UserAddedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.dataGridViewSTD_RowsAdded);
             // 
             // tabPageNS
             // 

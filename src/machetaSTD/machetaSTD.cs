@@ -136,15 +136,10 @@ namespace machetaSTD
             }
         }
 
-        private void dataGridViewSTD_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
-        {
-            comboEnergie();
-        }
-
         /// <summary>
-        /// Under Mono the grid adds its next new row without RowsAdded.
+        /// Also raised for UserAddedRow: under Mono the grid adds its next new row without RowsAdded.
         /// </summary>
-        private void dataGridViewSTD_UserAddedRow(object sender, DataGridViewRowEventArgs e)
+        private void dataGridViewSTD_RowsAdded(object sender, EventArgs e)
         {
             comboEnergie();
         }
