@@ -209,7 +209,7 @@ namespace validare
                     }
                 }
             }
-            if (!eroare) return true;
+            if (!eroare && capacitateList.Count <= 2) return true;
             return false;
         }
         public enum optiuniNotionalQuantityUnit { doar17, doar18, ambele17si18 }

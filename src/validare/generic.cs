@@ -143,9 +143,8 @@ namespace validare
         }
         public static Boolean codMIC(string codMIC)
         {
-            // The pattern has no anchors, so any single letter, digit or underscore matches. In
-            // practice the length of 4 is the main rule.
-            Regex reg = new Regex(@"[A-Za-z0-9_]+");
+            // Four letters, digits or underscores.
+            Regex reg = new Regex(@"^([A-Za-z0-9_]+)$");
             if (reg.IsMatch(codMIC) && codMIC.Length == 4)
             {
                 return true;
@@ -236,9 +235,8 @@ namespace validare
                 case tipMacheta.STD:
                     {
                         // File name pattern: STD_, a nine-character code with a two-letter suffix,
-                        // an eight-digit date, then digits and ".csv". The dot before "csv" is
-                        // unescaped, so it matches any character.
-                        Regex reg = new Regex(@"^((STD_)([A-Za-z0-9_]{9}\.[A-Z]{2})_(\d\d\d\d\d\d\d\d)_((\d*)+).csv)$");
+                        // an eight-digit date, then digits and ".csv".
+                        Regex reg = new Regex(@"^((STD_)([A-Za-z0-9_]{9}\.[A-Z]{2})_(\d\d\d\d\d\d\d\d)_(\d*)\.csv)$");
                         Match match = reg.Match(new System.IO.FileInfo(uriFisier).Name);
                         if (match.Success)
                         {
@@ -268,7 +266,7 @@ namespace validare
                     }
                 case tipMacheta.NSTD:
                     {
-                        Regex reg = new Regex(@"^((NS_)([A-Za-z0-9_]{9}\.[A-Z]{2})_(\d\d\d\d\d\d\d\d)_((\d*)+).csv)$");
+                        Regex reg = new Regex(@"^((NS_)([A-Za-z0-9_]{9}\.[A-Z]{2})_(\d\d\d\d\d\d\d\d)_(\d*)\.csv)$");
                         Match match = reg.Match(new System.IO.FileInfo(uriFisier).Name);
                         if (match.Success)
                         {

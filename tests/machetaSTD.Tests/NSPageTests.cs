@@ -86,18 +86,22 @@ namespace machetaSTD.Tests
                 rand.Cells["tradingCapacity"].Value = "X";
                 rand.Cells["NotionalQuantityUnit"].Value = "MW-MWh";
                 rand.Cells["volumeOptionalityIntervals"].Value = "2024-02-01/2024-02-15/2024-02-16";
+                rand.Cells["volumeOptionalityCapacity"].Value = "10 - 20 - 30";
                 Assert.Equal(new[] { "ERROR" }, fereastra.apasa("buttonSalvare"));
                 Assert.NotEqual("", rand.Cells["tradingCapacity"].ErrorText);
+                Assert.NotEqual("", rand.Cells["volumeOptionalityCapacity"].ErrorText);
                 Assert.NotEqual("", rand.Cells["NotionalQuantityUnit"].ErrorText);
                 Assert.NotEqual("", rand.Cells["volumeOptionalityIntervals"].ErrorText);
 
                 rand.Cells["tradingCapacity"].Value = "A";
                 rand.Cells["NotionalQuantityUnit"].Value = "MWh/h";
                 rand.Cells["volumeOptionalityIntervals"].Value = "2024-02-01/2024-02-29";
+                rand.Cells["volumeOptionalityCapacity"].Value = "10 - 20";
                 rand.Cells["deliveryEndDate"].Value = new DateTime(2024, 1, 31);
                 Assert.Equal(new[] { "ERROR" }, fereastra.apasa("buttonSalvare"));
                 Assert.Equal("", rand.Cells["NotionalQuantityUnit"].ErrorText);
                 Assert.Equal("", rand.Cells["volumeOptionalityIntervals"].ErrorText);
+                Assert.Equal("", rand.Cells["volumeOptionalityCapacity"].ErrorText);
                 Assert.NotEqual("", rand.Cells["deliveryEndDate"].ErrorText);
 
                 Assert.False(Directory.Exists(fereastra.folderCSV));

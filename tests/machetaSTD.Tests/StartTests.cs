@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 using machetaSTD.elemente;
 using Xunit;
@@ -40,6 +42,39 @@ namespace machetaSTD.Tests
                 Assert.True(grid.EndEdit());
 
                 Assert.Equal(new DateTime(2025, 3, 15), ((DateTime)grid.Rows[0].Cells[0].Value).Date);
+
+                // An emptied date is edited from today's date.
+                grid.Rows[0].Cells[0].Value = null;
+                Assert.True(grid.BeginEdit(true));
+                Assert.Equal(DateTime.Today, ((CalendarEditingControl)grid.EditingControl).Value.Date);
+            }
+        }
+
+        [Fact]
+        public void DateTimeCellStartsAtNowInARomanianCultureAndAnEmptiedOneIsEditedFromNow()
+        {
+            CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("ro-RO");
+            try
+            {
+                using (Form forma = new Form())
+                {
+                    DataGridView grid = new DataGridView { Dock = DockStyle.Fill };
+                    grid.Columns.Add(new DataGridViewColumn(new zzz_CalendarCellDataTranzactie()) { Name = "dataOra" });
+                    forma.Controls.Add(grid);
+                    forma.Show();
+                    grid.Rows.Add();
+                    Assert.Equal(DateTime.Today, Assert.IsType<DateTime>(grid.Rows[0].Cells[0].Value).Date);
+
+                    grid.Rows[0].Cells[0].Value = null;
+                    grid.CurrentCell = grid.Rows[0].Cells[0];
+                    Assert.True(grid.BeginEdit(true));
+                    Assert.Equal(DateTime.Today, Assert.IsType<CalendarEditingControl2>(grid.EditingControl).Value.Date);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = cultura;
             }
         }
     }

@@ -17,9 +17,8 @@ namespace machetaSTD.elemente
             this.Style.Format = "dd/MM/yyyy HH:mm";
 
             DateTime dataInitiala;
-            // This parse uses the invariant culture. The editing-control parse passes null, which
-            // means the current culture.
-            if ((this.Value == null) && (DateTime.TryParseExact(this.DefaultNewRowValue.ToString(), "dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture, DateTimeStyles.None, out dataInitiala)))
+            // Parsed in the current culture, the one whose date separator DefaultNewRowValue writes.
+            if ((this.Value == null) && (DateTime.TryParseExact(this.DefaultNewRowValue.ToString(), "dd/MM/yyyy HH:mm", null, DateTimeStyles.None, out dataInitiala)))
             {
                 this.Value = dataInitiala;
             }
@@ -33,11 +32,10 @@ namespace machetaSTD.elemente
             ctl.Format = DateTimePickerFormat.Custom;
             ctl.CustomFormat = "dd/MM/yyyy HH:mm";
 
-            // A null value falls back to the default. Casting that default straight to DateTime
-            // would throw, because DefaultNewRowValue returns a string.
+            // A null value falls back to the default, which is text and so is parsed back.
             if (this.Value == null)
             {
-                ctl.Value = (DateTime)this.DefaultNewRowValue;
+                ctl.Value = DateTime.ParseExact((string)this.DefaultNewRowValue, "dd/MM/yyyy HH:mm", null);
             }
             else
             if (DateTime.TryParseExact(this.Value.ToString(), "dd/MM/yyyy HH:mm", null, DateTimeStyles.None, out dataInitiala))
@@ -103,8 +101,8 @@ namespace machetaSTD.elemente
             ctl.CustomFormat = "dd/MM/yyyy";
             if (this.Value == null)
             {
-                // DefaultNewRowValue returns a string, so this cast throws if it is reached.
-                ctl.Value = (System.DateTime)this.DefaultNewRowValue;
+                // DefaultNewRowValue returns a string, so it is parsed back.
+                ctl.Value = DateTime.ParseExact((string)this.DefaultNewRowValue, "dd/MM/yyyy", null);
             }
             else if (DateTime.TryParseExact(this.Value.ToString(),"dd/MM/yyyy",null, DateTimeStyles.None, out tmpVal))
             {
