@@ -60,7 +60,7 @@ namespace machetaSTD.Tests
                 using (Form forma = new Form())
                 {
                     DataGridView grid = new DataGridView { Dock = DockStyle.Fill };
-                    grid.Columns.Add(new DataGridViewColumn(new zzz_CalendarCellDataTranzactie()) { Name = "dataOra" });
+                    grid.Columns.Add(new DataGridViewColumn(new CalendarCellDataTranzactie()) { Name = "dataOra" });
                     forma.Controls.Add(grid);
                     forma.Show();
                     grid.Rows.Add();
@@ -69,7 +69,7 @@ namespace machetaSTD.Tests
                     grid.Rows[0].Cells[0].Value = null;
                     grid.CurrentCell = grid.Rows[0].Cells[0];
                     Assert.True(grid.BeginEdit(true));
-                    Assert.Equal(DateTime.Today, Assert.IsType<CalendarEditingControl2>(grid.EditingControl).Value.Date);
+                    Assert.Equal(DateTime.Today, Assert.IsType<CalendarEditingControlDataTranzactie>(grid.EditingControl).Value.Date);
                 }
             }
             finally

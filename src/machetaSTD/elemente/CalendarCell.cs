@@ -6,13 +6,13 @@ using System.Globalization;
 
 namespace machetaSTD.elemente
 {
-    public class zzz_CalendarCellDataTranzactie : DataGridViewTextBoxCell
+    public class CalendarCellDataTranzactie : DataGridViewTextBoxCell
     {
         /// <summary>
         /// The default value is a formatted string, so it is parsed back to a DateTime. The cell
         /// then starts with the current date and time instead of null.
         /// </summary>
-        public zzz_CalendarCellDataTranzactie()
+        public CalendarCellDataTranzactie()
         {
             this.Style.Format = "dd/MM/yyyy HH:mm";
 
@@ -28,7 +28,7 @@ namespace machetaSTD.elemente
         {
             DateTime dataInitiala;
             base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
-            CalendarEditingControl2 ctl = CalendarEditingControl.editorCelula(this.DataGridView, EditType) as CalendarEditingControl2;
+            CalendarEditingControlDataTranzactie ctl = CalendarEditingControl.editorCelula(this.DataGridView, EditType) as CalendarEditingControlDataTranzactie;
             ctl.Format = DateTimePickerFormat.Custom;
             ctl.CustomFormat = "dd/MM/yyyy HH:mm";
 
@@ -54,7 +54,7 @@ namespace machetaSTD.elemente
         {
             get
             {
-                return typeof(CalendarEditingControl2);
+                return typeof(CalendarEditingControlDataTranzactie);
             }
         }
 

@@ -113,7 +113,7 @@ namespace machetaSTD.elemente
     /// <summary>
     /// The editor of the date-and-time cell: the same picker, with the cell's own format.
     /// </summary>
-    public class CalendarEditingControl2 : CalendarEditingControl
+    public class CalendarEditingControlDataTranzactie : CalendarEditingControl
     {
     }
 }
