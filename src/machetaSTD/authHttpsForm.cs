@@ -26,19 +26,19 @@ namespace machetaSTD
         public static X509Certificate2 selectCert(StoreName store, StoreLocation location, string windowTitle, string windowMsg)
         {
             X509Certificate2 selCert = null;
-            X509Store X509Store = new X509Store(store, location);
-            X509Store.Open(OpenFlags.ReadOnly);
+            X509Store certStore = new X509Store(store, location);
+            certStore.Open(OpenFlags.ReadOnly);
 
-            X509Certificate2Collection gereSelect = X509Certificate2UI.SelectFromCollection(X509Store.Certificates, windowTitle, windowMsg, X509SelectionFlag.SingleSelection);
-            if (gereSelect.Count > 0)
+            X509Certificate2Collection selCertColl = X509Certificate2UI.SelectFromCollection(certStore.Certificates, windowTitle, windowMsg, X509SelectionFlag.SingleSelection);
+            if (selCertColl.Count > 0)
             {
                 // SingleSelection means the collection holds at most one certificate, so the first
                 // element is the choice.
-                X509Certificate2Enumerator selCertEnum = gereSelect.GetEnumerator();
+                X509Certificate2Enumerator selCertEnum = selCertColl.GetEnumerator();
                 selCertEnum.MoveNext();
                 selCert = selCertEnum.Current;
             }
-            X509Store.Close();
+            certStore.Close();
             return selCert;
         }
 
