@@ -90,8 +90,6 @@ namespace machetaSTD
             numeMacheta = csvPath + "\\" + numeMacheta + codParticipant + "_" + DateTime.Now.ToString("yyyyMMdd") + "_";
             String numeFisier = nameCSV(numeMacheta);
 
-            var numeCSV = numeFisier;
-
             // nameCSV always returns a non-empty name, so this check never skips the write.
             if (!String.IsNullOrEmpty(numeFisier))
             {
@@ -99,7 +97,7 @@ namespace machetaSTD
                                      ? "Fisier CSV \"" + numeFisier + "\" creat cu succes.\n"
                                      : "CSV file \"" + numeFisier + "\" successfully created.\n";
 
-                if (createCSV(numeCSV, continut))
+                if (createCSV(numeFisier, continut))
                 {
                     MessageBox.Show(mesajSucces,
                         globalVar.bFlRomLang ? "Succes" : "Success",
@@ -124,15 +122,13 @@ namespace machetaSTD
         /// </summary>
         private String nameCSV(String numePartial)
         {
-            String nume;
             int indexFisier = 1;
 
             while (File.Exists(numePartial + indexFisier + ".csv"))
             {
                 indexFisier++;
             }
-            nume = numePartial + indexFisier + ".csv";
-            return nume;
+            return numePartial + indexFisier + ".csv";
         }
 
         private bool createCSV(String numeFisier, List<String> continutCSV)
@@ -145,12 +141,12 @@ namespace machetaSTD
                 {
                 }
             }
-            catch (Exception eccc)
+            catch (Exception ex)
             {
 
                 MessageBox.Show(globalVar.bFlRomLang
-                                ? "Eroare creare fisier\nCod eroare: " + eccc.ToString() + "\nProgram terminat"
-                                : "Failed to create CSV file\nError code: " + eccc.ToString() + "\n",
+                                ? "Eroare creare fisier\nCod eroare: " + ex.ToString() + "\nProgram terminat"
+                                : "Failed to create CSV file\nError code: " + ex.ToString() + "\n",
                                 globalVar.bFlRomLang ? "EROARE" : "ERROR",
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Error);
@@ -166,7 +162,6 @@ namespace machetaSTD
                 {
                     sw.WriteLine(linie);
                 }
-                sw.Close();
             }
 
             // This only confirms the file exists, not that every line was written.
