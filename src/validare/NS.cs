@@ -485,12 +485,12 @@ namespace validare
         public static bool optionStrikePrice(string pret)
         {
             List<string> pretList = new List<string>(pret.Split('/'));
-            bool temp = true;
+            bool preturiValide = true;
             foreach (string val in pretList)
             {
-                if (!generic.pret(val.TrimStart(' ').TrimEnd(' '))) temp = false;
+                if (!generic.pret(val.TrimStart(' ').TrimEnd(' '))) preturiValide = false;
             }
-            if (temp) return true;
+            if (preturiValide) return true;
             return false;
         }
 

@@ -245,17 +245,17 @@ namespace validare
                             // the file name again and the comparison with the matched name holds
                             // whenever the match succeeds.
                             string numeDirector = new System.IO.DirectoryInfo(new System.IO.DirectoryInfo(uriFisier).Name).Name;
-                            // comparare identitate nume fu|isier & director
+                            // comparare identitate nume fisier & director
                             if (numeFisier == (numeDirector))
                             {
                                 // extragere valoare data inceput luna curenta
-                                string numarAfis = match.Groups[4].ToString();
-                                if (numarAfis != "")
+                                string dataFisier = match.Groups[4].ToString();
+                                if (dataFisier != "")
                                 {
                                     DateTime outputDate;
                                     // Group 4 is the eight-digit date, so "20151307" fails here
                                     // even though it matched the pattern.
-                                    if (DateTime.TryParseExact(match.Groups[4].ToString(), "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out outputDate))
+                                    if (DateTime.TryParseExact(dataFisier, "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out outputDate))
                                     {
                                         return true;
                                     }
@@ -272,15 +272,15 @@ namespace validare
                         {
                             string numeFisier = match.Groups[0].ToString();
                             string numeDirector = new System.IO.DirectoryInfo(new System.IO.DirectoryInfo(uriFisier).Name).Name;
-                            // comparare identitate nume fu|isier & director
+                            // comparare identitate nume fisier & director
                             if (numeFisier == (numeDirector))
                             {
                                 // extragere valoare data inceput luna curenta
-                                string numarAfis = match.Groups[4].ToString();
-                                if (numarAfis != "")
+                                string dataFisier = match.Groups[4].ToString();
+                                if (dataFisier != "")
                                 {
                                     DateTime outputDate;
-                                    if (DateTime.TryParseExact(match.Groups[4].ToString(), "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out outputDate))
+                                    if (DateTime.TryParseExact(dataFisier, "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out outputDate))
                                     {
                                         return true;
                                     }

@@ -94,7 +94,7 @@ namespace machetaSTD.elemente
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            DateTime tmpVal;
+            DateTime dataInitiala;
             base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             CalendarEditingControl ctl = CalendarEditingControl.editorCelula(this.DataGridView, EditType) as CalendarEditingControl;
             ctl.Format = DateTimePickerFormat.Custom;
@@ -104,9 +104,9 @@ namespace machetaSTD.elemente
                 // DefaultNewRowValue returns a string, so it is parsed back.
                 ctl.Value = DateTime.ParseExact((string)this.DefaultNewRowValue, "dd/MM/yyyy", null);
             }
-            else if (DateTime.TryParseExact(this.Value.ToString(),"dd/MM/yyyy",null, DateTimeStyles.None, out tmpVal))
+            else if (DateTime.TryParseExact(this.Value.ToString(),"dd/MM/yyyy",null, DateTimeStyles.None, out dataInitiala))
             {
-                ctl.Value = tmpVal;
+                ctl.Value = dataInitiala;
             }
             else
             {
